@@ -189,7 +189,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
 
                 dtWeeklyDeviation.DefaultView.RowFilter = "ReasonID='5'";
                 DataTable dtWeekly_5 = dtWeeklyDeviation.DefaultView.ToTable();
-                if (dtWeekly_1.Rows.Count > 0)
+                if (dtWeekly_5.Rows.Count > 0)
                 {
                     devxBarChar_Weekly_Absent.Series.Clear();
                     DevExpress.XtraCharts.Series series1 = new Series("Series1", ViewType.Bar);
@@ -220,7 +220,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
 
                 dtWeeklyDeviation.DefaultView.RowFilter = "ReasonID='2'";
                 DataTable dtWeekly_2 = dtWeeklyDeviation.DefaultView.ToTable();
-                if (dtWeekly_1.Rows.Count > 0)
+                if (dtWeekly_2.Rows.Count > 0)
                 {
                     devxBarChar_Weekly_Present.Series.Clear();
                     DevExpress.XtraCharts.Series series1 = new Series("Series1", ViewType.Bar);
@@ -250,7 +250,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
 
                 dtWeeklyDeviation.DefaultView.RowFilter = "ReasonID='3'";
                 DataTable dtWeekly_3 = dtWeeklyDeviation.DefaultView.ToTable();
-                if (dtWeekly_1.Rows.Count > 0)
+                if (dtWeekly_3.Rows.Count > 0)
                 {
                     devxBarChar_Weekly_Weekly.Series.Clear();
                     DevExpress.XtraCharts.Series series1 = new Series("Series1", ViewType.Bar);
@@ -322,7 +322,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
 
                 dtMonthlyDeviation.DefaultView.RowFilter = "ReasonID='5'";
                 DataTable dtMonthly_5 = dtMonthlyDeviation.DefaultView.ToTable();
-                if (dtMonthly_1.Rows.Count > 0)
+                if (dtMonthly_5.Rows.Count > 0)
                 {
                     devxChart_Monthly_Absent.Series.Clear();
                     DevExpress.XtraCharts.Series series1 = new Series("Series1", ViewType.Bar);
@@ -352,7 +352,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
 
                 dtMonthlyDeviation.DefaultView.RowFilter = "ReasonID='2'";
                 DataTable dtMonthly_2 = dtMonthlyDeviation.DefaultView.ToTable();
-                if (dtMonthly_1.Rows.Count > 0)
+                if (dtMonthly_2.Rows.Count > 0)
                 {
                     devxChart_Monthly_Present.Series.Clear();
                     DevExpress.XtraCharts.Series series1 = new Series("Series1", ViewType.Bar);
@@ -382,7 +382,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
 
                 dtMonthlyDeviation.DefaultView.RowFilter = "ReasonID='3'";
                 DataTable dtMonthly_3 = dtMonthlyDeviation.DefaultView.ToTable();
-                if (dtMonthly_1.Rows.Count > 0)
+                if (dtMonthly_3.Rows.Count > 0)
                 {
                     devxChart_Monthly_Weekly.Series.Clear();
                     DevExpress.XtraCharts.Series series1 = new Series("Series1", ViewType.Bar);
