@@ -862,7 +862,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
               ds = getDashboardDatas("MD", Convert.ToString(txtFromdate1.Text), Convert.ToString(txtFromdate1.Text), Convert.ToString(txtEmployeeID_Monthly.Text),
                               Convert.ToString(Session["EmpAutoID"]),
                               Convert.ToString(Session["UserGroupName"]), chkboxMonth_Daily.Checked ? 1 : 0, chkboxMonth_Present.Checked ? 1 : 0,
-                              chkboxMonth_Absent.Checked ? 1 : 0, chkboxMonth_Weekly.Checked ? 1 : 0, chkboxAbsent.Checked ? 1 : 0, 1, 
+                              chkboxMonth_Weekly.Checked ? 1 : 0, chkboxQuarterly.Checked ? 1 : 0, chkboxMonth_Absent.Checked ? 1 : 0, 1, 
                               Convert.ToInt32(ddlStartYear.SelectedItem.Value));
               if (ds.Tables.Count > 0)
               {
@@ -967,7 +967,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
               if (ds.Tables.Count > 0)
               {
                   DataTable dt = new DataTable();
-                  dt = ds.Tables[4]; 
+                  dt = ds.Tables[0]; 
                   if (dt.Rows.Count> 0)
                   {
                       DataSet _ds = new DataSet();
