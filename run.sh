@@ -33,6 +33,7 @@ start() {
         DB_PID=$(cat /run/mysqld/mysqld.pid)
     fi
     trap stop EXIT
+    trap "exit 1" INT TERM
     mysql -uroot -e "DROP DATABASE IF EXISTS Velvara_HR; CREATE DATABASE Velvara_HR;
         CREATE USER IF NOT EXISTS 'velvara'@'localhost' IDENTIFIED BY 'velvara';
         GRANT ALL ON Velvara_HR.* TO 'velvara'@'localhost';"
