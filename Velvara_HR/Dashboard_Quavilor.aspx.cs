@@ -763,7 +763,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
                     DataSet _ds = new DataSet();
                     _ds.Tables.Add(dt.Copy());
                     Session["Export_ExcelData"] = _ds;
-                    Response.Redirect("Reports/Excel_Export.aspx?ReportName=Today Blocked & Active Employees " + "&FrmDate=" + Convert.ToString(txtFromdate1.Text + "&toDate=" + Convert.ToString(txtFromdate1.Text)));
+                    Response.Redirect("Reports/Excel_Export.aspx?ReportName=Today Blocked & Active Employees " + "&FrmDate=" + Convert.ToString(txtFromdate2.Text + "&toDate=" + Convert.ToString(txtFromdate2.Text)));
                    
                 }
                 else
@@ -818,7 +818,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
                       DataSet _ds = new DataSet();
                       _ds.Tables.Add(dt.Copy());
                       Session["Export_ExcelData"] = _ds;
-                      Response.Redirect("Reports/Excel_Export.aspx?ReportName=Weekly Deviated" + "&FrmDate=" + Convert.ToString(txtFromdate3.Text + "&toDate=" + Convert.ToString(txtFromdate3.Text)));
+                      Response.Redirect("Reports/Excel_Export.aspx?ReportName=Weekly Deviated" + "&FrmDate=" + Convert.ToString(txtFromdate3.Text + "&toDate=" + Convert.ToString(txtFromdate4.Text)));
 
                   }
                   else

@@ -5,9 +5,11 @@ using Xunit;
 // The dashboard's exports: the button's postback, the redirect followed with the session cookie, the file read.
 public class ExportTests
 {
-    static List<string[]> Export(string button, params string[] changes)
+    Browser browser;
+
+    List<string[]> Export(string button, params string[] changes)
     {
-        Browser browser = new Browser();
+        browser = new Browser();
         browser.Open("Dashboard_Quavilor.aspx");
         browser.Click(button, changes);
         Assert.Equal("application/vnd.ms-excel", browser.Response.Content.Headers.ContentType.MediaType);
@@ -34,6 +36,7 @@ public class ExportTests
         List<string[]> rows = Export("btnBlockedExport");
         Assert.Equal(new[] { "E001", "E002", "E003", "E004", "E005" }, rows.Select(cells => cells[0]));
         Assert.All(rows, cells => Assert.Equal(Browser.Day(0), cells[3]));
+        Assert.Contains("From " + Browser.Day(0) + " To " + Browser.Day(0) + "<", browser.Html);
     }
 
     [Fact]
@@ -41,6 +44,7 @@ public class ExportTests
     {
         List<string[]> rows = Export("btnWeekExport", "txtFromdate3", Browser.Day(-1), "txtFromdate4", Browser.Day(0), "chkbox_Weekly_Absent", null);
         Assert.Equal(8, rows.Count);
+        Assert.Contains("Weekly Deviated From " + Browser.Day(-1) + " To " + Browser.Day(0) + "<", browser.Html);
         Assert.Equal(new[] { "Continuous 7 Days Present", "Daily 13 Hrs Deviation", "Quarterly 75 Hrs OT Exceed", "Weekly 60 Hrs Exceed" }, Reasons(rows));
     }
 
