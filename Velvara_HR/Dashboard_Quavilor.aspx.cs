@@ -548,7 +548,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
         int intDays = 1; //Weekly
         if (intDays == 1)
         {
-            DateTime fromDate = currentDate;
+            DateTime toDate = currentDate;
             DateTime sDate = currentDate;
             #region Week Start Day Action
             switch (Convert.ToString(Session["WeekStartDay"]))
@@ -603,64 +603,64 @@ public partial class Dashboard_Quavilor : Base.BasePage
 
             }
 
-            fromDate = sDate;
+            toDate = sDate;
             #endregion
             #region Week End Day Action
            switch (Convert.ToString(Session["WeekEndDay"]))
             {
                 case "1":
-                    while (fromDate.DayOfWeek != DayOfWeek.Sunday)
+                    while (toDate.DayOfWeek != DayOfWeek.Sunday)
                     {
-                        fromDate = fromDate.AddDays(1);
+                        toDate = toDate.AddDays(1);
                     }
                     break;
                 case "2":
-                    while (fromDate.DayOfWeek != DayOfWeek.Monday)
+                    while (toDate.DayOfWeek != DayOfWeek.Monday)
                     {
-                        fromDate = fromDate.AddDays(1);
+                        toDate = toDate.AddDays(1);
                     }
                     break;
 
                 case "3":
-                    while (fromDate.DayOfWeek != DayOfWeek.Tuesday)
+                    while (toDate.DayOfWeek != DayOfWeek.Tuesday)
                     {
-                        fromDate = fromDate.AddDays(1);
+                        toDate = toDate.AddDays(1);
                     }
                     break;
 
                 case "4":
-                    while (fromDate.DayOfWeek != DayOfWeek.Wednesday)
+                    while (toDate.DayOfWeek != DayOfWeek.Wednesday)
                     {
-                        fromDate = fromDate.AddDays(1);
+                        toDate = toDate.AddDays(1);
                     }
                     break;
 
                 case "5":
-                    while (fromDate.DayOfWeek != DayOfWeek.Thursday)
+                    while (toDate.DayOfWeek != DayOfWeek.Thursday)
                     {
-                        fromDate = fromDate.AddDays(1);
+                        toDate = toDate.AddDays(1);
                     }
                     break;
 
                 case "6":
-                    while (fromDate.DayOfWeek != DayOfWeek.Friday)
+                    while (toDate.DayOfWeek != DayOfWeek.Friday)
                     {
-                        fromDate = fromDate.AddDays(1);
+                        toDate = toDate.AddDays(1);
                     }
                     break;
 
                 case "7":
-                    while (fromDate.DayOfWeek != DayOfWeek.Saturday)
+                    while (toDate.DayOfWeek != DayOfWeek.Saturday)
                     {
-                        fromDate = fromDate.AddDays(1);
+                        toDate = toDate.AddDays(1);
                     }
                     break;
 
             }
          
             #endregion
-            txtFromdate3.Text = Convert.ToDateTime(sDate).ToString(Convert.ToString(Session["MDateFormat"]));
-            txtFromdate4.Text = Convert.ToDateTime(fromDate).ToString(Convert.ToString(Session["MDateFormat"]));
+            txtFromdate3.Text = sDate.ToString(Convert.ToString(Session["MDateFormat"]));
+            txtFromdate4.Text = toDate.ToString(Convert.ToString(Session["MDateFormat"]));
 
         }
     }
