@@ -905,18 +905,15 @@ public partial class Dashboard_Quavilor : Base.BasePage
               string toDate = "";
               if (dt.Month == 1 || dt.Month == 2 || dt.Month == 3 || dt.Month == 4)
               {
-                  DateTime futureDate = DateTime.Now;
-                  fromDate = Convert.ToDateTime(futureDate.AddDays(-DateTime.Now.Day + 1).AddMonths(-(dt.Month - 1)).ToShortDateString()).ToString(Convert.ToString(Session["MDateFormat"]));
+                  fromDate = Convert.ToDateTime(dt.AddDays(-dt.Day + 1).AddMonths(-(dt.Month - 1)).ToShortDateString()).ToString(Convert.ToString(Session["MDateFormat"]));
               }
               else if (dt.Month == 5 || dt.Month == 6 || dt.Month == 7 || dt.Month == 8)
               {
-                  DateTime futureDate = DateTime.Now;
-                  fromDate = Convert.ToDateTime(futureDate.AddDays(-DateTime.Now.Day + 1).AddMonths(-(dt.Month - 5)).ToShortDateString()).ToString(Convert.ToString(Session["MDateFormat"]));
+                  fromDate = Convert.ToDateTime(dt.AddDays(-dt.Day + 1).AddMonths(-(dt.Month - 5)).ToShortDateString()).ToString(Convert.ToString(Session["MDateFormat"]));
               }
               else if (dt.Month == 9 || dt.Month == 10 || dt.Month == 11 || dt.Month == 12)
               {
-                  DateTime futureDate = DateTime.Now;
-                  fromDate = Convert.ToDateTime(futureDate.AddDays(-DateTime.Now.Day + 1).AddMonths(-(dt.Month - 9)).ToShortDateString()).ToString(Convert.ToString(Session["MDateFormat"]));
+                  fromDate = Convert.ToDateTime(dt.AddDays(-dt.Day + 1).AddMonths(-(dt.Month - 9)).ToShortDateString()).ToString(Convert.ToString(Session["MDateFormat"]));
               }
               toDate = dt.ToString(Convert.ToString(Session["MDateFormat"]));
               ds = getDashboardDatas("QD", Convert.ToString(txtFromdate1.Text), Convert.ToString(txtFromdate1.Text), "",
